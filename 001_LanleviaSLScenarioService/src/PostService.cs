@@ -7,8 +7,8 @@ namespace Lanlevia.SLScenario.Service
     public class PostService : IPostService
     {
         /// <summary>
-        /// The only store; it lives as long as this service instance, and nothing here adds,
-        /// removes or persists entries.
+        /// The only store; it lives as long as this service instance. AddComment adds comments to
+        /// it, and nothing here removes or persists entries.
         /// </summary>
         private List<User> users;
         /// <summary>
@@ -84,15 +84,20 @@ namespace Lanlevia.SLScenario.Service
         /// </summary>
         public Post GetPostByID(string name, string post)
         {
-            throw new NotImplementedException();
+            int postID = int.Parse(post);
+            return GetPostsByName(name).Where(p => p.ID == postID).Single();
         }
+        /// <summary>
+        /// Authors are not unique within a post, so the first comment by this author is answered.
+        /// </summary>
         public Comment GetCommentByAuthor(string name, string post, string comment)
         {
-            throw new NotImplementedException();
+            return GetPostByID(name, post).Comments.Where(c => c.Author == comment).First();
         }
         public Comment AddComment(string name, string post, Comment comment)
         {
-            throw new NotImplementedException();
+            GetPostByID(name, post).Comments.Add(comment);
+            return comment;
         }       
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Net;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.IO;
 using System.Windows.Browser;
 

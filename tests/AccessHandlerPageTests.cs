@@ -1,4 +1,7 @@
 using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Lanlevia.SLScenario.Tests
@@ -40,10 +43,28 @@ namespace Lanlevia.SLScenario.Tests
         [Theory]
         [InlineData(WebSide.Root, "pwd=secret|btnGetByWebRequest", "MessageBox: Error\n")]
         [InlineData("http://127.0.0.1:5006/", "name=Bob|btnGetByWebClient", "MessageBox: ")]
+        [InlineData("http://127.0.0.1:5006/", "name=Bob|btnGetByWebRequest", "MessageBox: ")]
+        [InlineData(WebSide.Root + "no/page.html", "name=Bob|btnGetByWebRequest", "MessageBox: The remote server returned an error: (404)")]
         [InlineData("about:blank", "btnGetByWebClient", "Eval: throw new Error(\"Unhandled Error in Silverlight 2 Application ")]
         public void MistakeIsShown(string pageUri, string commands, string shown)
         {
             Assert.StartsWith(shown, Run(pageUri, commands.Split('|')));
+        }
+
+        [Fact]
+        public void WebRequestSendsThePasswordInTheBodyNotTheUrl()
+        {
+            using (var site = new HttpListener())
+            {
+                site.Prefixes.Add("http://127.0.0.1:5007/");
+                site.Start();
+                var screen = Task.Run(() => Run("http://127.0.0.1:5007/", "name=Bob", "pwd=secret", "btnGetByWebRequest"));
+                var context = site.GetContext();
+                Assert.Equal("/Handler/UserHandler.ashx", context.Request.RawUrl);
+                Assert.Equal("name=Bob&pwd=secret", new StreamReader(context.Request.InputStream).ReadToEnd());
+                context.Response.Close();
+                screen.Wait();
+            }
         }
     }
 }

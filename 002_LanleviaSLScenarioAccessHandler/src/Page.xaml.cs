@@ -101,9 +101,10 @@ namespace Lanlevia.SLScenario.AccessHandler
             string url = HtmlPage.Document.DocumentUri.AbsoluteUri;
             string serverUrl = url.Substring(0, url.LastIndexOf('/'));
 
-            // On this path name and pwd travel in the query string; the POST body is the fixed
-            // text written in RequestReady.
-            string requestUrl = serverUrl + "/Handler/UserHandler.ashx?name=" + Uri.EscapeDataString(name ?? string.Empty) + "&pwd=" + Uri.EscapeDataString(pwd ?? string.Empty);
+            // As on the WebClient path, name and pwd travel form-encoded in the POST body that
+            // RequestReady writes, so the password stays out of the URL.
+            string requestUrl = serverUrl + "/Handler/UserHandler.ashx";
+            string postData = "name=" + Uri.EscapeDataString(name ?? string.Empty) + "&pwd=" + Uri.EscapeDataString(pwd ?? string.Empty);
             Uri reqUri = new Uri(requestUrl);
 
             WebRequest client = WebRequest.Create(reqUri);
@@ -112,7 +113,7 @@ namespace Lanlevia.SLScenario.AccessHandler
             client.ContentType = "application/x-www-form-urlencoded";
             // The request is passed as async state so both callbacks end their operations on the
             // same object.
-            client.BeginGetRequestStream(new AsyncCallback(RequestReady), client);
+            client.BeginGetRequestStream(ar => RequestReady(ar, postData), client);
 
         }
 
@@ -120,21 +121,29 @@ namespace Lanlevia.SLScenario.AccessHandler
         /// The writer must be disposed, closing the request stream, before BeginGetResponse is
         /// called.
         /// </summary>
-        private void RequestReady(IAsyncResult ar)
+        private void RequestReady(IAsyncResult ar, string postData)
         {
             // Obtain the state object from the AsyncState
             WebRequest client = ar.AsyncState as WebRequest;
 
-            // End the async operation on the request
-            // Get a StreamWriter on the returned stream
-            using (StreamWriter writer = new StreamWriter(client.EndGetRequestStream(ar)))
+            try
             {
-                // Write the data with the StreamWriter
-                writer.Write("Post data to server.");
-            }
+                // End the async operation on the request
+                // Get a StreamWriter on the returned stream
+                using (StreamWriter writer = new StreamWriter(client.EndGetRequestStream(ar)))
+                {
+                    // Write the data with the StreamWriter
+                    writer.Write(postData);
+                }
 
-            // Start an async response to the request
-            client.BeginGetResponse(new AsyncCallback(ResponseReady), client);
+                // Start an async response to the request
+                client.BeginGetResponse(new AsyncCallback(ResponseReady), client);
+            }
+            catch (WebException ex)
+            {
+                // A connection that fails is shown as ResponseReady shows a failed response.
+                Dispatcher.BeginInvoke(() => MessageBox.Show(ex.Message));
+            }
         }
 
         /// <summary>
@@ -145,18 +154,26 @@ namespace Lanlevia.SLScenario.AccessHandler
             // Obtain the state object from the AsyncState
             WebRequest client = ar.AsyncState as WebRequest;
 
-            // End the async operation on the response
-            // Dispose the response as it's IDisposable
-            using (WebResponse response = client.EndGetResponse(ar))
+            try
             {
-                // Get the response stream from the response, wrap it in a reader
-                // and read to the end
-                using (Stream stream = response.GetResponseStream())
-                using (StreamReader reader = new StreamReader(stream))
+                // End the async operation on the response
+                // Dispose the response as it's IDisposable
+                using (WebResponse response = client.EndGetResponse(ar))
                 {
-                    // Invoke action on the Dispatcher thread to bind the result
-                    Dispatcher.BeginInvoke(new DispatcherInvoke(BindAndNext), reader.ReadToEnd());
+                    // Get the response stream from the response, wrap it in a reader
+                    // and read to the end
+                    using (Stream stream = response.GetResponseStream())
+                    using (StreamReader reader = new StreamReader(stream))
+                    {
+                        // Invoke action on the Dispatcher thread to bind the result
+                        Dispatcher.BeginInvoke(new DispatcherInvoke(BindAndNext), reader.ReadToEnd());
+                    }
                 }
+            }
+            catch (WebException ex)
+            {
+                // An error status or a failed network is shown on the UI thread, as WebClient's are.
+                Dispatcher.BeginInvoke(() => MessageBox.Show(ex.Message));
             }
         }
 

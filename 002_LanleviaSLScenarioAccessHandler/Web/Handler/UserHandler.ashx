@@ -6,8 +6,8 @@ using System.Web;
 namespace Lanlevia.SLScenario.AccessHandler.Web
 {
     /// <summary>
-    /// Answers the page with the name and password it was sent: in the query string by the
-    /// WebRequest button, or else as a form body by the WebClient button.
+    /// Answers the page with the name and password it was sent: as a form body by both buttons,
+    /// or in the query string when the request has one.
     /// </summary>
     public class UserHandler : IHttpHandler
     {

@@ -30,8 +30,8 @@ namespace Lanlevia.SLScenario.Service
         Post GetPostByID(string name, string post);
 
         [OperationContract]
-        [WebGet(UriTemplate = "/{name}/{post}/{comment}", ResponseFormat = WebMessageFormat.Json)]
-        Comment GetCommentByAuthor(string name, string post, string comment);
+        [WebGet(UriTemplate = "/{name}/{post}/{author}", ResponseFormat = WebMessageFormat.Json)]
+        Comment GetCommentByAuthor(string name, string post, string author);
 
         /// <summary>
         /// Same path as GetPostByID, and only the HTTP method tells the two apart.

@@ -90,9 +90,9 @@ namespace Lanlevia.SLScenario.Service
         /// <summary>
         /// Authors are not unique within a post, so the first comment by this author is answered.
         /// </summary>
-        public Comment GetCommentByAuthor(string name, string post, string comment)
+        public Comment GetCommentByAuthor(string name, string post, string author)
         {
-            return GetPostByID(name, post).Comments.Where(c => c.Author == comment).First();
+            return GetPostByID(name, post).Comments.Where(c => c.Author == author).First();
         }
         public Comment AddComment(string name, string post, Comment comment)
         {
